@@ -1,0 +1,9 @@
+using System ;
+
+namespace SELVARO.Collections
+{
+	public class CannotCreate : ApplicationException
+	{
+		public CannotCreate(string message) : base(message) {}
+	}
+}

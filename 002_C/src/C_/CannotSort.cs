@@ -1,0 +1,9 @@
+using System ;
+
+namespace SELVARO.Collections
+{
+	public class CannotSort : ApplicationException
+	{
+		public CannotSort(string message) : base(message) {}
+	}
+}

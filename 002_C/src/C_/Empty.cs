@@ -1,0 +1,9 @@
+using System ;
+
+namespace SELVARO.Collections
+{
+	public class Empty : ApplicationException
+	{
+		public Empty(string message) : base(message) {}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace SELVARO.Collections
+{
+	public class InvalidSize : ApplicationException
+	{
+		public InvalidSize(string message) : base(message) {}
+	}
+}

@@ -1,0 +1,9 @@
+using System ;
+
+namespace SELVARO.Collections
+{
+	public class OutOfBound : ApplicationException
+	{
+		public OutOfBound(string message) : base(message) {}
+	}
+}

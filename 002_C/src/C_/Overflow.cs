@@ -1,0 +1,9 @@
+using System ;
+
+namespace SELVARO.Collections
+{
+	public class Overflow : ApplicationException
+	{
+		public Overflow(string message) : base(message) {}
+	}
+}
