@@ -194,14 +194,18 @@ namespace SELVARO.Collections.Generic
 												buffer[index] = buffer[real] ;
 												buffer[real] = default(T) ;
 											}
-
-											// first buffer index past ring end
-											nextfront = Count % value ;
-											
-											// first buffer index
-											back = 0 ;
 										}
+
+										// first buffer index past ring end
+										nextfront = Count % value ;
+										
+										// first buffer index
+										back = 0 ;
 									}
+								}
+								else
+								{	back = 0 ;
+									nextfront = 0 ;
 								}
 
 								Array.Resize(ref buffer, value) ;
