@@ -175,6 +175,35 @@ public class RingBufferTests
 		Assert.Throws<CannotSort>(() => { buffer.Sort(); });
 	}
 
+	[Theory, MemberData(nameof(Kinds))]
+	public void Null_items_are_searched_removed_and_dropped_like_any_other(string kind)
+	{
+		dynamic buffer = Make(kind, 3, null, "a", "b");
+		Assert.True(buffer.Contains("b"));
+		Assert.Equal(2, buffer.IndexOf("b"));
+		buffer.Remove("b");
+		buffer.RemoveAt(0);
+		Assert.Equal("a", Items(buffer));
+
+		buffer.PushBack(null);
+		buffer.PushFront(null);
+		buffer.SilentOverflow = true;
+		buffer.PushFront("b");
+		Assert.Equal("a  b", Items(buffer));
+		buffer.PushFront(null);
+		buffer.PushBack("c");
+		Assert.Equal("c  b", Items(buffer));
+		buffer.PopBack();
+		buffer.PushBack(null);
+		buffer.Insert(1, "d");
+		Assert.Equal(" d b", Items(buffer));
+		buffer.Size = 2;
+		Assert.Equal("d b", Items(buffer));
+		buffer.PushBack(null);
+		buffer.Clear();
+		Assert.Equal(0, buffer.Count);
+	}
+
 	class Item : IDisposable
 	{
 		public bool Disposed;

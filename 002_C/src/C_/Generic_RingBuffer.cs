@@ -438,7 +438,7 @@ namespace SELVARO.Collections.Generic
 
 		    IEnumerator<T> enumerator = GetEnumerator() ;
 			while (enumerator.MoveNext())
-				if (enumerator.Current.Equals(value))
+				if (object.Equals(enumerator.Current, value))
 					return true ;
 
 			return false ;
@@ -450,7 +450,7 @@ namespace SELVARO.Collections.Generic
 				throw new Disposed("Already disposed") ;
 
 			for(int index = 0 ; index < Count ; index++)
-				if (this[index].Equals(value))
+				if (object.Equals(this[index], value))
 					return index ;
 			
 			return -1 ;

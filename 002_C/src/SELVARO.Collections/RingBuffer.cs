@@ -108,7 +108,7 @@ namespace SELVARO.Collections
 								object o = PopBack();
 								// if the removed object is disposable, then dispose it
 								try {
-									if( typeof(IDisposable).IsAssignableFrom( o.GetType() ) ) {
+									if( o is IDisposable ) {
 										try { ((IDisposable)o).Dispose(); } catch { }
 									}
 								} finally {
@@ -195,7 +195,7 @@ namespace SELVARO.Collections
 					object o = PopBack();
 					// if the removed object is disposable, then dispose it
 					try {
-						if( typeof(IDisposable).IsAssignableFrom( o.GetType() ) ) {
+						if( o is IDisposable ) {
 							try { ((IDisposable)o).Dispose(); } catch { }
 						}
 					} finally {
@@ -250,7 +250,7 @@ namespace SELVARO.Collections
 					object o = PopFront();
 					// if the removed object is disposable, then dispose it
 					try {
-						if( typeof(IDisposable).IsAssignableFrom( o.GetType() ) ) {
+						if( o is IDisposable ) {
 							try { ((IDisposable)o).Dispose(); } catch { }
 						}
 					} finally {
@@ -334,7 +334,7 @@ namespace SELVARO.Collections
 				object o = PopBack();
 				// if the removed object is disposable, then dispose it
 				try {
-					if( typeof(IDisposable).IsAssignableFrom( o.GetType() ) ) {
+					if( o is IDisposable ) {
 						try { ((IDisposable)o).Dispose(); } catch { }
 					}
 				} finally {
@@ -348,7 +348,7 @@ namespace SELVARO.Collections
 			if( disposed ) throw new Disposed( "Already disposed" );
 
 			foreach( object item in this ) {
-				if( item.Equals( value ) ) return true;
+				if( object.Equals( item, value ) ) return true;
 			}
 
 			return false;
@@ -358,7 +358,7 @@ namespace SELVARO.Collections
 		public int IndexOf( object value ) {
 			if( disposed ) throw new Disposed( "Already disposed" );
 			for( int i=0; i < Count; i++ )
-				if( this[i].Equals( value ) ) return i;
+				if( object.Equals( this[i], value ) ) return i;
 			return -1;
 		}
 
@@ -379,7 +379,7 @@ namespace SELVARO.Collections
 					object o = PopBack();
 					// if the removed object is disposable, then dispose it
 					try {
-						if( typeof(IDisposable).IsAssignableFrom( o.GetType() ) ) {
+						if( o is IDisposable ) {
 							try { ((IDisposable)o).Dispose(); } catch { }
 						}
 					} finally {
@@ -443,7 +443,7 @@ namespace SELVARO.Collections
 			index = RealIndex( index );
 
 			try {
-				if( typeof(IDisposable).IsAssignableFrom( buffer[index].GetType() ) ) {
+				if( buffer[index] is IDisposable ) {
 					try { ((IDisposable)buffer[index]).Dispose(); } catch { }
 				}
 			} finally {
