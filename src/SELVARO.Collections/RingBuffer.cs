@@ -73,7 +73,7 @@ namespace SELVARO.Collections
 			set {
 
 				if( disposed ) throw new Disposed( "Already disposed" );
-				if( value < 1 ) throw new InvalidSize( "Minimum size of " + 1.ToString() );
+				if( value < MIN_RINGBUFFER_SIZE ) throw new InvalidSize( "Minimum size of " + MIN_RINGBUFFER_SIZE.ToString() );
 				if( value > MAX_RINGBUFFER_SIZE ) throw new InvalidSize( "Maximum size of " + MAX_RINGBUFFER_SIZE.ToString() );
 				if( buffer == null ) {
 					try {
@@ -526,7 +526,7 @@ namespace SELVARO.Collections
 		//--------------------------------
 		// c/dtor
 		//--------------------------------
-		public RingBuffer() : this(256) { }
+		public RingBuffer() : this(DEF_RINGBUFFER_SIZE) { }
 		public RingBuffer( int size ) {Size = size; }
 	}
 }

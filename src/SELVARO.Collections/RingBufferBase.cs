@@ -16,7 +16,7 @@ namespace SELVARO.Collections
 
 		internal const int TIMEOUT_DEMO         = 30 ;
 		internal const int MIN_RINGBUFFER_SIZE  = 1 ;
-		internal const int MAX_RINGBUFFER_SIZE  = 2147483647 ;
+		internal const int MAX_RINGBUFFER_SIZE  = int.MaxValue ;
 		internal const int DEF_RINGBUFFER_SIZE  = 256 ;
 
 		private DateTime FdtDemoTimeout = DateTime.Now;

@@ -6,8 +6,6 @@ namespace SELVARO.Collections.Generic
 {
 	public class RingBuffer<T> : RingBufferBase, IList<T>
 	{
-		const int gc_RINGBUFFER_SIZE = 256 ;
-
         bool disposable = typeof(IDisposable).IsAssignableFrom(typeof(T)) ;
         T[]  buffer     = null ;
 
@@ -654,7 +652,7 @@ namespace SELVARO.Collections.Generic
 		
 		// use the default size
 		//
-		public RingBuffer() : this(gc_RINGBUFFER_SIZE)
+		public RingBuffer() : this(DEF_RINGBUFFER_SIZE)
 		{
 		}
 		
