@@ -51,7 +51,7 @@ namespace SELVARO.Collections.Test
 		private System.Windows.Forms.CheckBox CXIncrement;
 		private System.Windows.Forms.TextBox TBInteger;
 		private System.Windows.Forms.Button BTLicense;
-		private System.Windows.Forms.Label LARalriVel;
+		private System.Windows.Forms.Label LAVendor;
 
 		#region Load & Free Library
 
@@ -491,11 +491,11 @@ namespace SELVARO.Collections.Test
 			}
 		}
 
-		private void LARalriVel_Click(object sender, System.EventArgs e)
+		private void LAVendor_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
-				System.Diagnostics.Process.Start( LARalriVel.Text );
+				System.Diagnostics.Process.Start( LAVendor.Text );
 			}
 			catch
 			{
@@ -569,7 +569,7 @@ namespace SELVARO.Collections.Test
 			this.BTAbout = new System.Windows.Forms.Button();
 			this.LATimeout = new System.Windows.Forms.Label();
 			this.BTLicense = new System.Windows.Forms.Button();
-			this.LARalriVel = new System.Windows.Forms.Label();
+			this.LAVendor = new System.Windows.Forms.Label();
 			this.GBStatus.SuspendLayout();
 			this.GBItem.SuspendLayout();
 			this.GBPeekBufferIndex.SuspendLayout();
@@ -1010,27 +1010,27 @@ namespace SELVARO.Collections.Test
 			this.BTLicense.UseVisualStyleBackColor = true;
 			this.BTLicense.Click += new System.EventHandler(this.BTLicense_Click);
 			// 
-			// LARalriVel
+			// LAVendor
 			// 
-			this.LARalriVel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-			this.LARalriVel.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.LARalriVel.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.LARalriVel.ForeColor = System.Drawing.Color.Blue;
-			this.LARalriVel.Location = new System.Drawing.Point(448, 536);
-			this.LARalriVel.Margin = new System.Windows.Forms.Padding(0);
-			this.LARalriVel.Name = "LARalriVel";
-			this.LARalriVel.Size = new System.Drawing.Size(336, 23);
-			this.LARalriVel.TabIndex = 23;
-			this.LARalriVel.Text = "http://www.vendor.example";
-			this.LARalriVel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.LARalriVel.Click += new System.EventHandler(this.LARalriVel_Click);
+			this.LAVendor.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.LAVendor.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.LAVendor.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.LAVendor.ForeColor = System.Drawing.Color.Blue;
+			this.LAVendor.Location = new System.Drawing.Point(448, 536);
+			this.LAVendor.Margin = new System.Windows.Forms.Padding(0);
+			this.LAVendor.Name = "LAVendor";
+			this.LAVendor.Size = new System.Drawing.Size(336, 23);
+			this.LAVendor.TabIndex = 23;
+			this.LAVendor.Text = "http://www.vendor.example";
+			this.LAVendor.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.LAVendor.Click += new System.EventHandler(this.LAVendor_Click);
 			// 
 			// FrmMain
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(792, 566);
-			this.Controls.Add(this.LARalriVel);
+			this.Controls.Add(this.LAVendor);
 			this.Controls.Add(this.BTLicense);
 			this.Controls.Add(this.LATimeout);
 			this.Controls.Add(this.BTAbout);

@@ -392,7 +392,7 @@ namespace SELVARO.Collections
 			if( index < 0 ) index = 0;
 			if( index > Count ) index = Count;
 
-			bool nearbottom = index >= Count/2;
+			bool movefront = index >= Count/2;
 
 			index = RealIndex( index );
 
@@ -400,7 +400,7 @@ namespace SELVARO.Collections
 				PushFront( value );
 			} else if( index == back ) {
 				PushBack( value );
-			} else if( nearbottom ) { // bottom proof
+			} else if( movefront ) {
 				int i = nextfront;
 				while( i != index ) {
 					int idx = (buffer.Length + (i-1)) % buffer.Length;
@@ -438,7 +438,7 @@ namespace SELVARO.Collections
 			if( disposed ) throw new Disposed( "Already disposed" );
 			if( index < 0 || index >= Count ) throw new ArgumentOutOfRangeException();
 
-			bool nearbottom = index >= Count/2;
+			bool movefront = index >= Count/2;
 
 			index = RealIndex( index );
 
@@ -450,7 +450,7 @@ namespace SELVARO.Collections
 				buffer[index] = null;
 			}
 
-			if( nearbottom ) {
+			if( movefront ) {
 				nextfront = (buffer.Length + (nextfront-1)) % buffer.Length;
 				while( index != nextfront ) {
 					int idx = (index+1) % buffer.Length;
