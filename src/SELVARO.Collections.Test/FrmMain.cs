@@ -144,8 +144,7 @@ namespace SELVARO.Collections.Test
 				FBuffer.PeekBuffer( FPeekBufferDelegate );
 			else
 			{
-				int		lindex;
-				lindex = 0;
+				int		lindex						= 0;
 
 				foreach ( object lItem in FBuffer )
 					PeekBuffer( string.Format( "{0:00} : {1}", lindex++, lItem ) );
@@ -241,9 +240,7 @@ namespace SELVARO.Collections.Test
 
 		private void TIMain_Tick(object sender, System.EventArgs e)
 		{
-			string lMessage							= "";
-
-			lMessage								= string.Format( "{0} : Timeout", FBuffer.DemoTimeout );
+			string lMessage							= string.Format( "{0} : Timeout", FBuffer.DemoTimeout );
 			if ( LATimeout.Text.CompareTo( lMessage ) != 0 ) LATimeout.Text = lMessage;
 			Program.UpdateLog( FUpdateLog );
 		}
