@@ -24,7 +24,7 @@ public class ProgramTests
 	}
 
 	[Fact]
-	public void Set_size_resizes_and_refuses_over_50_and_0()
+	public void Set_size_resizes_refuses_over_50_and_0_and_keeps_its_size_on_empty_text()
 	{
 		using (var p = new RunningProgram())
 		{
@@ -42,9 +42,12 @@ public class ProgramTests
 			p.Click("BTSetSize");
 			p.WaitLog("Exception : Set Size : In this application the maximum buffer size is 50 (can be adapted)");
 			Assert.Equal("3", p.Text("TBSize"));
+			p.Set("TBSize", "");
+			p.Click("BTSetSize");
 			p.Set("TBSize", "0");
 			p.Click("BTSetSize");
-			p.WaitLog("Exception : Set Size : Minimum size of 1");
+			string log = p.WaitLog("Exception : Set Size : Minimum size of 1");
+			Assert.Equal(log.IndexOf("Minimum size"), log.LastIndexOf("Minimum size"));
 			Assert.Equal("3", p.Text("TBSize"));
 		}
 	}

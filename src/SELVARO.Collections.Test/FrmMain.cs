@@ -267,7 +267,7 @@ namespace SELVARO.Collections.Test
 			{
 				int		lsize						= FBuffer.Size;
 
-				int.TryParse( TBSize.Text, out lsize );
+				if ( !int.TryParse( TBSize.Text, out lsize ) ) lsize = FBuffer.Size;
 				if ( lsize > MAX_SIZE ) throw new Exception( string.Format( "In this application the maximum buffer size is {0} (can be adapted)", MAX_SIZE ) );
 				if ( lsize != FBuffer.Size )
 				{
